@@ -81,7 +81,7 @@ public GameObject[] MyObjs;
 			player.transform.position = new Vector3(322.537f, 81.665f,313.268f);
 			OnGuiofLevels.timeLimit = 200;
 			DummyTarget.countforEnemy = enemies.Length;
-			if(PlayerPrefs.GetString("play")=="Idle")
+			if(PlayerPrefs.GetString("play", "Idle")=="Idle")
 				{
 			for(int i=0;i<MyObjs.Length;i++)
 			{

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DummyTarget : MonoBehaviour {
+	public static int countforEnemy; // enemies left in the level
+}
