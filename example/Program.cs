@@ -95,7 +95,7 @@ public static class Host {
 			for (int i = int.Parse(w[1]); i > 0; i--) Engine.Frame(0.05f);
 			return true;
 		case "click":
-			var button = GUI.drawn.Find(d => d.name == w[1]);
+			var button = GUI.drawn.Find(d => d.name == string.Join(" ", w.Skip(1)));
 			if (button.name == null) return false;
 			Input.click = new Vector3(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2, 0);
 			break;
@@ -117,8 +117,9 @@ public static class Host {
 			UnityEngine.Object.Destroy(bullet);
 			break;
 		case "level":
-			if (int.Parse(w[1]) >= Engine.levels.Count) return false;
-			Application.LoadLevel(int.Parse(w[1]));
+			int level = int.Parse(w[1]);
+			if (level >= Engine.levels.Count) return false;
+			Application.LoadLevel(level);
 			break;
 		default:
 			return false;
