@@ -8,6 +8,7 @@ using UnityEngine.Advertisements;
 using com.example.googleplayplugin;
 
 public static class Host {
+	const float frame = 0.05f; // 20 frames a second of game time
 	static Vector3 start = new Vector3(322.537f, 81.665f, 313.268f); // where Titlescreen puts the player
 
 	static GameObject Make (string name, Vector3 position) {
@@ -92,7 +93,7 @@ public static class Host {
 		var o = w.Length > 1 ? Engine.objects.Find(g => g.name == w[1]) : null;
 		switch (w.FirstOrDefault()) {
 		case "frames":
-			for (int i = int.Parse(w[1]); i > 0; i--) Engine.Frame(0.05f);
+			for (int i = int.Parse(w[1]); i > 0; i--) Engine.Frame(frame);
 			return true;
 		case "click":
 			var button = GUI.drawn.Find(d => d.name == string.Join(" ", w.Skip(1)));
@@ -124,7 +125,7 @@ public static class Host {
 		default:
 			return false;
 		}
-		Engine.Frame(0.05f);
+		Engine.Frame(frame);
 		return true;
 	}
 
