@@ -70,6 +70,7 @@ namespace UnityEngine {
 			if (routine.MoveNext()) Engine.routines.Add((this, routine));
 		}
 		public void Invoke (string methodName, float time) { Engine.invokes.Add((this, methodName, time)); }
+		public void CancelInvoke (string methodName) { Engine.invokes.RemoveAll(i => i.b == this && i.method == methodName); }
 	}
 
 	public class Transform : Component {
@@ -178,6 +179,12 @@ namespace UnityEngine {
 		public GUIStyleState normal = new GUIStyleState();
 	}
 
+	public enum EventType { MouseDown, MouseUp, Repaint, Layout }
+	public class Event {
+		public static Event current;
+		public EventType type;
+	}
+
 	public static class GUI {
 		public static int depth;
 		// host: what the last frame drew, in order: a texture, or a button by its style's name or its label, with the style's background
@@ -185,10 +192,10 @@ namespace UnityEngine {
 
 		public static void DrawTexture (Rect position, Texture image) { drawn.Add((image?.name, null, position)); }
 		public static bool Button (Rect position, string text) { return Button(position, text, null); }
-		// true in the frame that a click falls inside it; one button takes a click
+		// true at the MouseUp event of a click inside it; one button takes a click
 		public static bool Button (Rect position, string text, GUIStyle style) {
 			drawn.Add((style != null ? style.name : text, style?.normal.background?.name, position));
-			if (!(Input.click is Vector3 p && p.x >= position.x && p.x < position.x + position.width && p.y >= position.y && p.y < position.y + position.height)) return false;
+			if (Event.current.type != EventType.MouseUp || !(Input.click is Vector3 p && p.x >= position.x && p.x < position.x + position.width && p.y >= position.y && p.y < position.y + position.height)) return false;
 			Input.click = null;
 			return true;
 		}
@@ -264,8 +271,15 @@ namespace UnityEngine {
 			invokes = due.FindAll(i => i.time > 0);
 			foreach (var i in due.Where(i => i.time <= 0 && !i.b.destroyed)) Call(i.b, i.method);
 			Each(live, "LateUpdate");
-			GUI.drawn.Clear();
-			Each(live, "OnGUI");
+			// OnGUI once for each event, each after a Layout: a click's MouseDown and MouseUp, then Repaint
+			var events = Input.click == null ? new[] { EventType.Repaint } : new[] { EventType.MouseDown, EventType.MouseUp, EventType.Repaint };
+			foreach (var type in events) {
+				Event.current = new Event { type = EventType.Layout };
+				Each(live, "OnGUI");
+				Event.current = new Event { type = type };
+				GUI.drawn.Clear();
+				Each(live, "OnGUI");
+			}
 			Input.held = null;
 			Input.click = null;
 			foreach (var o in doomed) {

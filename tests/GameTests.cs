@@ -93,7 +93,9 @@ public class GameTests {
 		Assert.Equal("Time Left :03:19 Sec", Get<GUIText>("Timer").text);
 		Assert.Equal("Enemies Left : 3", Get<GUIText>("EnemiesLeft").text);
 		Do("frames 40");
-		Assert.Equal("Time Left :03:18 Sec", Get<GUIText>("Timer").text);
+		Assert.Equal("Time Left :03:17 Sec", Get<GUIText>("Timer").text);
+		for (int i = 0; i < 20; i++) Do("click healthBar"); // taps on the screen do not speed the clock
+		Assert.Equal("Time Left :03:16 Sec", Get<GUIText>("Timer").text);
 		Assert.True(Until(() => Titlescreen.gameState == "GameOver", 8000));
 		Do("frames 1", "click MainMenuBtn", "frames 2");
 		Assert.Equal("Idle", Titlescreen.gameState);
@@ -117,8 +119,8 @@ public class GameTests {
 		Assert.Equal("Fire_walking", Get<Animation>("Enemy0").playing);
 		Assert.True(Vector3.Dot(enemy.forward, (player.position - enemy.position).normalized) > 0.99f);
 		Assert.True(Find("Fire0").activeSelf);
-		Do("frames 20");
-		Assert.False(Find("Fire0").activeSelf);
+		Do("frames 40");
+		Assert.True(Find("Fire0").activeSelf);
 		Assert.True(Until(() => !enemy.GetComponent<EnemyAI>().enabled));
 		var stop = enemy.position;
 		Do("frames 20");
@@ -146,6 +148,9 @@ public class GameTests {
 		Do("frames 1", "click RestartBtn", "frames 2");
 		Assert.Equal("GameOn", Titlescreen.gameState);
 		Assert.Equal(100, Get<PlayerHealth>("Player").curHealth);
+		Do("move Enemy1 304 81.665 290", "move Player 302 81.665 293"); // two enemies in front: both attack at once
+		Assert.True(Until(() => Get<PlayerHealth>("Player").curHealth < 100));
+		Assert.Equal(80, Get<PlayerHealth>("Player").curHealth);
 	}
 
 	[Fact]

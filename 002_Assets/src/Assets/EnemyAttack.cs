@@ -4,7 +4,7 @@ using UnityEngine;
 public class EnemyAttack : MonoBehaviour {
 	
 	public GameObject target ; //assign player as target for attack
-	public static float attackTime; //set time between the attacks
+	public float attackTime; //set time between the attacks
 	public float coolDown ;//to set attack cooldown between the hits
 	public static float distance;// distance from the player and enemy
 	public static float direction; //to track aspect of the object

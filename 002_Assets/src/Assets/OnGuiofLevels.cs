@@ -28,8 +28,8 @@ public class OnGuiofLevels : MonoBehaviour {
 		if (timeLimit <= 0) { // if time left is less then 0 then game is over
 			Titlescreen.gameState = "GameOver"; // to set that time is out
 			timeLimit = 200; // and set time to 200
-		} else {
-			timeLimit -= Time.deltaTime / 2;  //get the update in time since last update
+		} else if (Event.current.type == EventType.Repaint) { // once a frame, not for each GUI event
+			timeLimit -= Time.deltaTime;  //get the update in time since last update
 		}
 		//to calculate the seconds and minutes from the time limit avaiable
 		sec = (int)timeLimit % 60;

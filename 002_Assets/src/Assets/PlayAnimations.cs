@@ -30,7 +30,7 @@ public class PlayAnimations : MonoBehaviour {
 			// set distance, direction and attack time so the enemy no longer attacks
 			EnemyAttack.distance = 20;
 			EnemyAttack.direction = -20;
-			EnemyAttack.attackTime = 20;
+			GetComponent<EnemyAttack>().attackTime = 20;
 
 			print ("dead function is working...");  // dubug in console that its in this function
 			//destroy this composnts when it is dead

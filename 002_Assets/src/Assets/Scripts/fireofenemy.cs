@@ -22,6 +22,7 @@ public class fireofenemy : MonoBehaviour {
 			
 			fire.SetActive(true);
 			
+			CancelInvoke("firefn");
 			Invoke("firefn",1.0f);
 		}else{
 			fire.SetActive(false);
