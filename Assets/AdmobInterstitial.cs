@@ -1,16 +1,10 @@
-using System;
 using UnityEngine;
-[Serializable]
 public class AdmobInterstitial : MonoBehaviour//处理插屏广告的Awake和Update
 {
 
-    [NonSerialized]
     private static AdmobInterstitial s_Controller;
-    [NonSerialized]
     private static AndroidJavaObject jo;//创建Java对象
-    [NonSerialized]
     private static int iTime;
-    [NonSerialized]
     public static string InterUnit_Id = "ca-app-pub-0000000000000000/0000000000";
     public bool bol_ = true;
     public virtual void Awake()
@@ -18,7 +12,6 @@ public class AdmobInterstitial : MonoBehaviour//处理插屏广告的Awake和Upd
         s_Controller = this;
         jo = new AndroidJavaObject("com.example.googleplayplugin.playads");
         jo.Call("playintads", InterUnit_Id);
-        return;
     }
 
     public virtual void Update()
