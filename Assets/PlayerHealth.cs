@@ -45,6 +45,6 @@ public class PlayerHealth : MonoBehaviour {
 		if(maxHealth < 1)
 			maxHealth = 1;
 		
-		healthBarLength = 200 * ((float)curHealth / (float) maxHealth); // like point formation 
+		healthBarLength = 200 * ((float)curHealth / maxHealth); // like point formation 
 	}
 }
