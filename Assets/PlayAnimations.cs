@@ -67,8 +67,7 @@ public class PlayAnimations : MonoBehaviour {
 					
 				}
 			else {
-				Vector3 temp = new Vector3(player.position.x , transform.position.y , player.position.z );
-				transform.LookAt(temp);
+				transform.LookAt(new Vector3(player.position.x , transform.position.y , player.position.z ));
 				
 			}
 
